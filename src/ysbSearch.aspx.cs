@@ -56,7 +56,7 @@ namespace XMCX
 			string pError = "";
 			try
 			{
-				OleDbDataReader drInfo = null;
+				IDataReader drInfo = null;
 
 				bool bCymelia = false;
 				#region 条件
@@ -268,7 +268,7 @@ namespace XMCX
 							//挂起信息
 							string strPauseInfo = "";
 
-							OleDbDataReader drPauseInfo = null;
+							IDataReader drPauseInfo = null;
 							if(bCymelia)
 							{
 								drPauseInfo = LocalPubQX.ExecuteReader("select to_char(pausedate,'yyyy.mm.dd') PauseDate,        PauseIdea  from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_PrjPause  where PrjID="+ nPrjID +" and RESUMEDATE is null");
@@ -292,7 +292,7 @@ namespace XMCX
 						}				
 
 						//所有件
-						OleDbDataReader dr = null;
+						IDataReader dr = null;
 						if(bCymelia)
 						{
 							dr = LocalPubQX.ExecuteReader("select PID,TABLENAME  from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_MATERIAL  where PrjID="+nPrjID+" and MaterialName='网上下载材料'");
@@ -309,7 +309,7 @@ namespace XMCX
 						{
 							int nMaterialID = Convert.ToInt32(dr["PID"]);
 							string strTableName = dr["TableName"].ToString();
-							OleDbDataReader drFile = null;
+							IDataReader drFile = null;
 							if(bCymelia)
 							{
 								drFile = LocalPubQX.ExecuteReader("select PID,FileName,ExtendName  from "+LocalPubQX.DBPrefix.GHSPFile+strTableName+" where MaterialID="+nMaterialID+" and PrjID="+nPrjID);
@@ -346,7 +346,7 @@ namespace XMCX
 						}
 					
 						//所有件
-						OleDbDataReader drPermit = null;
+						IDataReader drPermit = null;
 						if(bCymelia)
 						{
 							string subSql = "select * from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_MATERIAL where  prjId="+nPrjID+" and MATERIALNAME='提交工改成果'";
@@ -373,7 +373,7 @@ namespace XMCX
 						{
 							int nMaterialID = Convert.ToInt32(drPermit["PID"]);
 							string strTableName = drPermit["TableName"].ToString();
-							OleDbDataReader drFile = null;
+							IDataReader drFile = null;
 							if(bCymelia)
 							{
 								drFile = LocalPubQX.ExecuteReader("select PID,FileName,ExtendName  from "+LocalPubQX.DBPrefix.GHSPFile+strTableName+" where MaterialID="+nMaterialID+" and LOWER(extendName)='.ofd'  and PrjID="+nPrjID);

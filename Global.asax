@@ -1,0 +1,1 @@
+<%@ Application Inherits="XMCX.Global" %>

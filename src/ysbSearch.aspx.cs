@@ -197,7 +197,7 @@ namespace XMCX
 						if(bCymelia)
 						{
 							vCurrOfficeID = LocalPubQX.GetOfficeID(nCurrUserID).ToString();
-							strOffice = LocalPubQX.GetOfficeName(LocalPub.GetOfficeID(nCurrUserID));
+							strOffice = LocalPubQX.GetOfficeName(LocalPubQX.GetOfficeID(nCurrUserID));
 						}
 						else
 						{

@@ -1,5 +1,3 @@
-using System;
-
 namespace HongYe.WebUPGIS.Local
 {
 	/// <summary>

@@ -22,7 +22,9 @@ namespace XMCX
 
 				string outputfile = GetFile(LocalPub.GetConnection(),GetTempFilePath()+ strFileName, nPrjID, strTableName, nFileID);
 				Response.ContentType = GetContentType(System.IO.Path.GetExtension(outputfile));
-				Response.AddHeader("content-disposition","filename=file" + System.IO.Path.GetExtension(outputfile));
+				//网页、SVG、XML 可带脚本，只作附件下载，不在本站打开
+				string strDisposition = Response.ContentType.StartsWith("text/html") || Response.ContentType.EndsWith("xml") ? "attachment;" : "";
+				Response.AddHeader("content-disposition",strDisposition + "filename=file" + System.IO.Path.GetExtension(outputfile));
 
 				Response.Flush();
 				Response.WriteFile(outputfile);

@@ -30,6 +30,14 @@ namespace XMCX.Tests
 		}
 
 		[Fact]
+		public void HtmlFileIsGivenOnlyAsAnAttachment()
+		{
+			string strLink = AttachmentLink(new byte[] { 1, 2, 3 }).Replace(".pdf", ".html");
+
+			Assert.Equal("attachment", Site.Client.GetAsync(Site.Url + strLink).Result.Content.Headers.ContentDisposition.DispositionType);
+		}
+
+		[Fact]
 		public void TableNameOtherThanLettersDigitsAndUnderscoresGivesNoFile()
 		{
 			string strLink = AttachmentLink(new byte[] { 1, 2, 3 }).Replace("TableName=T_File", "TableName=T_File--");

@@ -328,7 +328,7 @@ namespace XMCX
 								HtmlTableCell tdItem = new HtmlTableCell();
 
 								HtmlAnchor anchor = new HtmlAnchor();
-								anchor.HRef = "viewFile.aspx?PID="+nMaterialID+"&TableName="+strTableName+"&FileName="+strFileName+"&MaterialID="+nMaterialID+"&FileID="+nFileID;
+								anchor.HRef = "viewFile.aspx?PID="+nMaterialID+"&TableName="+strTableName+"&FileName="+HttpUtility.UrlEncode(strFileName)+"&MaterialID="+nMaterialID+"&FileID="+nFileID;
 								anchor.Target= "_blank";
 								anchor.Title="点击打开该附件, 或点右键另存";
 								anchor.InnerText = strFileName;
@@ -392,7 +392,7 @@ namespace XMCX
 								HtmlTableCell tdItem = new HtmlTableCell();
 
 								HtmlAnchor anchor = new HtmlAnchor();
-								anchor.HRef = "viewFile.aspx?PID="+nMaterialID+"&TableName="+strTableName+"&FileName="+strFileName+"&MaterialID="+nMaterialID+"&FileID="+nFileID;
+								anchor.HRef = "viewFile.aspx?PID="+nMaterialID+"&TableName="+strTableName+"&FileName="+HttpUtility.UrlEncode(strFileName)+"&MaterialID="+nMaterialID+"&FileID="+nFileID;
 								anchor.Target= "_blank";
 								anchor.Title="点击打开该附件, 或点右键另存";
 								anchor.InnerText = strFileName;
@@ -458,7 +458,8 @@ namespace XMCX
 			}
 			finally
 			{
-				pResultReader.Dispose();
+				if(pResultReader != null)
+					pResultReader.Dispose();
 			}
 		}
 
@@ -545,7 +546,8 @@ namespace XMCX
 			}
 			finally
 			{
-				dr.Dispose();
+				if(dr != null)
+					dr.Dispose();
 			}
 	
 		}

@@ -1,5 +1,7 @@
 using System;
+using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using HongYe.WebUPGIS.Local;
 using Xunit;
 
@@ -23,7 +25,8 @@ namespace XMCX.Tests
 			Assert.Contains("<img id=\"imgLamp\" src=\"images/yellow.gif\"", strHtml);
 			Assert.Equal("20个工作日", Site.Text(strHtml, "lblDayNum"));
 			Assert.Equal("7个工作日", Site.Text(strHtml, "lblEndDate"));
-			Assert.Matches("<a href=\"viewFile.aspx\\?PID=\\d+&amp;TableName=T_File&amp;FileName=总平面图.pdf&amp;MaterialID=\\d+&amp;FileID=\\d+\"[^>]*>总平面图.pdf</a>", strHtml);
+			// the file name is URL-encoded, in hex digits of either case
+			Assert.Matches(new Regex("<a href=\"viewFile.aspx\\?PID=\\d+&amp;TableName=T_File&amp;FileName=" + WebUtility.UrlEncode("总平面图.pdf") + "&amp;MaterialID=\\d+&amp;FileID=\\d+\"[^>]*>总平面图.pdf</a>", RegexOptions.IgnoreCase), strHtml);
 		}
 
 		[Theory]

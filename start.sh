@@ -7,6 +7,8 @@ SITE=$PWD
 RUN=/tmp/xmcx
 export MONO_IOMAP=all	# viewFile builds its paths with backslashes
 
+# a lock file left by a server that no longer runs stops the start when its PID now belongs to another process
+runuser -u postgres -- pg_isready -q || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start >/dev/null
 until runuser -u postgres -- pg_isready -q; do sleep 1; done
 pgsql() { runuser -u postgres -- psql -v ON_ERROR_STOP=1 -qtA "$@"; }

@@ -7,7 +7,7 @@ SITE=$PWD
 RUN=/tmp/xmcx
 export MONO_IOMAP=all	# viewFile builds its paths with backslashes
 
-# a lock file left by a server that no longer runs stops the start when its PID now belongs to another process
+# a socket lock file left by a killed server stops the start while its PID still answers (a zombie)
 runuser -u postgres -- pg_isready -q || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start >/dev/null
 until runuser -u postgres -- pg_isready -q; do sleep 1; done

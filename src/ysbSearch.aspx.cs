@@ -58,7 +58,7 @@ namespace XMCX
 			{
 				IDataReader drInfo = null;
 
-				bool bCymelia = false;
+				bool bDistrict = false;
 				#region 条件
 				//查询代码
 				if(string.IsNullOrEmpty(txtPassword.Value.Trim()))
@@ -90,7 +90,7 @@ namespace XMCX
 						if(drvDistrict.Count > 0)
 						{
 							LocalPubQX.InitClass(drvDistrict[0]["LOCALID"].ToString(),drvDistrict[0]["NETSERVICE"].ToString());
-							bCymelia = true;
+							bDistrict = true;
 							
 							String strSql = "select * from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_PrjIndex ";
 							Hashtable hash = new Hashtable();
@@ -135,7 +135,7 @@ namespace XMCX
 
 						int nCurrUserID = Convert.ToInt32(drInfo["CurrUserID"]);
 						//用户姓名
-						if(bCymelia)
+						if(bDistrict)
 						{
 							lblCurrUserName.Text = LocalPubQX.GetUserName(nCurrUserID);
 						}
@@ -165,7 +165,7 @@ namespace XMCX
 						int PrjPhaseID = 0;
 						if(drInfo["PrjPhaseID"] != null && drInfo["PrjPhaseID"] != System.DBNull.Value)
 							PrjPhaseID = Convert.ToInt32(drInfo["PrjPhaseID"]);
-						if(bCymelia)
+						if(bDistrict)
 						{
 							string strSQL = "select NormalDays from "+LocalPubQX.DBPrefix.GHSPSetting+"T_PrjPhaseInfo where PID="+PrjPhaseID;
 							if(!object.Equals(LocalPubQX.ExecuteScalar(strSQL),null))
@@ -194,7 +194,7 @@ namespace XMCX
 						int nPrjID = Convert.ToInt32(drInfo["PID"]);
 						string vCurrOfficeID = string.Empty;
 						string strOffice = string.Empty;
-						if(bCymelia)
+						if(bDistrict)
 						{
 							vCurrOfficeID = LocalPubQX.GetOfficeID(nCurrUserID).ToString();
 							strOffice = LocalPubQX.GetOfficeName(LocalPubQX.GetOfficeID(nCurrUserID));
@@ -232,7 +232,7 @@ namespace XMCX
 					
 
 						string myOfficeID = string.Empty;
-						if(bCymelia)
+						if(bDistrict)
 						{
 							myOfficeID = LocalPubQX.GetConfigValue("Office.Window.ID");
 						}
@@ -269,7 +269,7 @@ namespace XMCX
 							string strPauseInfo = "";
 
 							IDataReader drPauseInfo = null;
-							if(bCymelia)
+							if(bDistrict)
 							{
 								drPauseInfo = LocalPubQX.ExecuteReader("select to_char(pausedate,'yyyy.mm.dd') PauseDate,        PauseIdea  from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_PrjPause  where PrjID="+ nPrjID +" and RESUMEDATE is null");
 							}
@@ -293,7 +293,7 @@ namespace XMCX
 
 						//所有件
 						IDataReader dr = null;
-						if(bCymelia)
+						if(bDistrict)
 						{
 							dr = LocalPubQX.ExecuteReader("select PID,TABLENAME  from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_MATERIAL  where PrjID="+nPrjID+" and MaterialName='网上下载材料'");
 						}
@@ -310,7 +310,7 @@ namespace XMCX
 							int nMaterialID = Convert.ToInt32(dr["PID"]);
 							string strTableName = dr["TableName"].ToString();
 							IDataReader drFile = null;
-							if(bCymelia)
+							if(bDistrict)
 							{
 								drFile = LocalPubQX.ExecuteReader("select PID,FileName,ExtendName  from "+LocalPubQX.DBPrefix.GHSPFile+strTableName+" where MaterialID="+nMaterialID+" and PrjID="+nPrjID);
 							}
@@ -347,7 +347,7 @@ namespace XMCX
 					
 						//所有件
 						IDataReader drPermit = null;
-						if(bCymelia)
+						if(bDistrict)
 						{
 							string subSql = "select * from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_MATERIAL where  prjId="+nPrjID+" and MATERIALNAME='提交工改成果'";
 							if(Convert.ToInt32(LocalPubQX.ExecuteScalar("select count(1) from "+LocalPubQX.DBPrefix.GHSPCurrent+"T_MATERIAL where  prjId="+nPrjID+" and MATERIALNAME='提交工改成果'")) <= 0)
@@ -374,7 +374,7 @@ namespace XMCX
 							int nMaterialID = Convert.ToInt32(drPermit["PID"]);
 							string strTableName = drPermit["TableName"].ToString();
 							IDataReader drFile = null;
-							if(bCymelia)
+							if(bDistrict)
 							{
 								drFile = LocalPubQX.ExecuteReader("select PID,FileName,ExtendName  from "+LocalPubQX.DBPrefix.GHSPFile+strTableName+" where MaterialID="+nMaterialID+" and LOWER(extendName)='.ofd'  and PrjID="+nPrjID);
 							}

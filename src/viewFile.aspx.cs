@@ -39,7 +39,6 @@ namespace XMCX
 		#region 获得文件流
 		public string GetFile( IDbConnection con, string FilePath, int nPID, string strTableName, int nFileID)
 		{
-			string outificationFilePath = FilePath;
 			string strFilePath = "";
 			try
 			{
@@ -53,15 +52,15 @@ namespace XMCX
 					throw(new Exception("无效的表名"));
 
 				string cmdText = "Select FileData from " + LocalPub.DBPrefix.GHSPFile +strTableName + " where MaterialID="+ nPID + " and PID=" + nFileID;
-				if(LocalPub.CreateFile(cmdText, outificationFilePath, con))
+				if(LocalPub.CreateFile(cmdText, FilePath, con))
 				{
-					strFilePath = outificationFilePath;					
+					strFilePath = FilePath;					
 				}
 				return strFilePath;
 			}
 			catch( Exception exp)
 			{
-				throw( new Exception(exp.Message.ToString()) );
+				throw( new Exception(exp.Message) );
 			}
 		}
 
